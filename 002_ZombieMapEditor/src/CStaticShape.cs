@@ -89,9 +89,9 @@ namespace ZombieMapEditor
 			// An unknown shape type leaves pShape null, so the Load call after it throws.
 			switch((CShape.ShapeType)iShapeType)
 			{
-				case CShape.ShapeType.SHAPE_RECT: pShape = new CRect(); break;
-				case CShape.ShapeType.SHAPE_CIRCLE: pShape = new CCircle(); break;
-				case CShape.ShapeType.SHAPE_ORECT: pShape = new CORect(); break;
+				case CShape.ShapeType.RECT: pShape = new CRect(); break;
+				case CShape.ShapeType.CIRCLE: pShape = new CCircle(); break;
+				case CShape.ShapeType.ORECT: pShape = new CORect(); break;
 			}
 
             success &= pShape.Load(stream);
@@ -144,9 +144,9 @@ namespace ZombieMapEditor
             int iShapeType = int.Parse(node2.GetAttribute("shapeTypeID"));
             switch ((CShape.ShapeType)iShapeType)
             {
-                case CShape.ShapeType.SHAPE_RECT: m_Shape = new CRect(); break;
-                case CShape.ShapeType.SHAPE_CIRCLE: m_Shape = new CCircle(); break;
-                case CShape.ShapeType.SHAPE_ORECT: m_Shape = new CORect(); break;
+                case CShape.ShapeType.RECT: m_Shape = new CRect(); break;
+                case CShape.ShapeType.CIRCLE: m_Shape = new CCircle(); break;
+                case CShape.ShapeType.ORECT: m_Shape = new CORect(); break;
             }
             m_Shape.Load(node2);
 

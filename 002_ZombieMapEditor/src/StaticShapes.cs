@@ -208,9 +208,9 @@ namespace ZombieMapEditor
             if( m_StaticGeometry == null || e.Button != MouseButtons.Left )
                 return false;
 
-            // With no tool active, a left click creates a new shape of the current logic type
-            // instead of picking.
-            if( m_DrawTool.Tool == CDrawTool.ToolMode.NONE )
+            // In CREATE mode a left click creates a new shape of the current logic type instead of
+            // picking.
+            if( m_DrawTool.Tool == CDrawTool.ToolMode.CREATE )
             {
                 Unselect();
                 CStaticShape shape = CreateShape();
@@ -219,10 +219,10 @@ namespace ZombieMapEditor
                 shape.Shape = m_DrawTool.MouseDown( mouse );
                 m_StaticGeometry.AddShape( shape );
                 m_CurrentShapes.Add( shape );
-                // Setting NONE and then RESIZE keeps the two steps in this order; the new shape is
-                // resized while the mouse drags until OnMouseUp sets the tool back to NONE.
-                m_DrawTool.Tool = CDrawTool.ToolMode.NONE;
-                m_DrawTool.Tool = CDrawTool.ToolMode.RESIZE;
+                // Setting CREATE and then SCALE keeps the two steps in this order; the new shape is
+                // resized while the mouse drags until OnMouseUp sets the tool back to CREATE.
+                m_DrawTool.Tool = CDrawTool.ToolMode.CREATE;
+                m_DrawTool.Tool = CDrawTool.ToolMode.SCALE;
                 m_bCreating = true;
                 return true;
             }
@@ -288,7 +288,7 @@ namespace ZombieMapEditor
             if( m_bCreating )
             {
                 m_bCreating = false;
-                m_DrawTool.Tool = CDrawTool.ToolMode.NONE;
+                m_DrawTool.Tool = CDrawTool.ToolMode.CREATE;
                 return true;
             }
             if( m_bDragSelect )
@@ -382,7 +382,7 @@ namespace ZombieMapEditor
                 start.X = item.Shape.Position.X;
                 start.Y = item.Shape.Position.Y;
                 // if the shape is a bounding rectangle we want to draw the direction from the center
-                if( item.Shape.Shape == CShape.ShapeType.AABB )
+                if( item.Shape.Shape == CShape.ShapeType.RECT )
                 {
                     // Rectangles keep their position at a corner, so the direction line starts
                     // from the centre, for example a 40 by 20 rectangle at (100, 100) draws from
