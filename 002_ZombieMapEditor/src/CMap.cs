@@ -150,7 +150,7 @@ namespace ZombieMapEditor
         }
 
         /// <summary>
-        /// Only the graph count goes into the graphs element; no graph data is written to XML.
+        /// The graphs element holds the graph count and one graph element per graph.
         /// </summary>
         public bool Save( System.Xml.XmlElement node )
         {
@@ -167,6 +167,12 @@ namespace ZombieMapEditor
             System.Xml.XmlElement graphsNode = node.OwnerDocument.CreateElement("graphs");
             node.AppendChild(graphsNode);
             graphsNode.SetAttribute("count", m_Graphs.Count.ToString());
+            foreach (CNavGraph graph in m_Graphs)
+            {
+                System.Xml.XmlElement graphNode = node.OwnerDocument.CreateElement("graph");
+                graphsNode.AppendChild(graphNode);
+                graph.Save(graphNode);
+            }
 
             // Objects
             System.Xml.XmlElement objectsNode = node.OwnerDocument.CreateElement("objects");
@@ -182,9 +188,9 @@ namespace ZombieMapEditor
         }
 
         /// <summary>
-        /// Children are read by position: 0 is the tile map, 2 the objects, 3 the static geometry,
-        /// in the order Save appends them. Child 1 (graphs) is skipped, so graphs are not restored
-        /// from XML.
+        /// Children are read by position: 0 is the tile map, 1 the graphs, 2 the objects, 3 the
+        /// static geometry, in the order Save appends them. Graphs are appended to any already in
+        /// the list, as in the stream Load.
         /// </summary>
         public bool Load( System.Xml.XmlElement node )
         {
@@ -195,6 +201,15 @@ namespace ZombieMapEditor
             // TileMap
             System.Xml.XmlElement tileMapNode = (System.Xml.XmlElement)node.ChildNodes[0];
             m_TileMap.Load(tileMapNode);
+
+            // Graphs
+            System.Xml.XmlElement graphsNode = (System.Xml.XmlElement)node.ChildNodes[1];
+            foreach (System.Xml.XmlElement graphNode in graphsNode.ChildNodes)
+            {
+                CNavGraph graph = new CNavGraph();
+                graph.Load(graphNode);
+                m_Graphs.Add(graph);
+            }
 
             // Objects
             System.Xml.XmlElement objectsNode = (System.Xml.XmlElement)node.ChildNodes[2];

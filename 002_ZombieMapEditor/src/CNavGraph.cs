@@ -217,16 +217,55 @@ namespace ZombieMapEditor
             return bRes;
         }
         /// <summary>
-        /// XML save and load always report failure and store nothing.
+        /// Stores what the stream Save does: name and ID as attributes, then a "nodes" element
+        /// with one "node" per position and an "edges" element with one "edge" per node pair.
         /// </summary>
         public bool Save( System.Xml.XmlElement node )
         {
-            return false;
+            node.SetAttribute("name", m_szName);
+            node.SetAttribute("id", m_iID.ToString());
+
+            System.Xml.XmlElement nodesNode = node.OwnerDocument.CreateElement("nodes");
+            node.AppendChild(nodesNode);
+            foreach (CNode graphNode in m_Nodes)
+            {
+                System.Xml.XmlElement positionNode = node.OwnerDocument.CreateElement("node");
+                nodesNode.AppendChild(positionNode);
+                graphNode.Position.Save(positionNode);
+            }
+
+            System.Xml.XmlElement edgesNode = node.OwnerDocument.CreateElement("edges");
+            node.AppendChild(edgesNode);
+            foreach (Edge edge in m_Edges)
+            {
+                System.Xml.XmlElement edgeNode = node.OwnerDocument.CreateElement("edge");
+                edgesNode.AppendChild(edgeNode);
+                edgeNode.SetAttribute("from", edge.iFrom.ToString());
+                edgeNode.SetAttribute("to", edge.iTo.ToString());
+            }
+            return true;
         }
 
+        /// <summary>
+        /// Reads the "nodes" and "edges" children by position, as Save appends them, through
+        /// AddNode and AddEdge like the stream Load.
+        /// </summary>
         public bool Load( System.Xml.XmlElement node )
         {
-            return false;
+            m_szName = node.GetAttribute("name");
+            m_iID = int.Parse(node.GetAttribute("id"));
+
+            Vec2 position = new Vec2();
+            foreach (System.Xml.XmlElement positionNode in node.ChildNodes[0].ChildNodes)
+            {
+                position.Load(positionNode);
+                this.AddNode(position);
+            }
+            foreach (System.Xml.XmlElement edgeNode in node.ChildNodes[1].ChildNodes)
+            {
+                this.AddEdge(int.Parse(edgeNode.GetAttribute("from")), int.Parse(edgeNode.GetAttribute("to")));
+            }
+            return true;
         }
 
         public override string ToString()
