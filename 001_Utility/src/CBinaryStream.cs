@@ -76,7 +76,7 @@ namespace Utility
         }
         public bool WriteInt(int i)
         {
-            if (!ReadErrorCheck())
+            if (!WriteErrorCheck())
             {
                 return false;
             }

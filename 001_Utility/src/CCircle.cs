@@ -14,9 +14,8 @@ namespace Utility
             }
             set
             {
-                // This tests the current radius, not the new value: once the radius is positive,
-                // any value, even a negative one, is stored as given.
-                if (m_fRadius <= 0)
+                // Zero or negative radii are replaced by 3, so a set radius is always positive.
+                if (value <= 0)
                 {
                     m_fRadius = 3;
                     return;
@@ -27,7 +26,6 @@ namespace Utility
 
         public CCircle() : base(ShapeType.CIRCLE) 
         {
-            // Starts positive so that later Radius assignments are accepted.
             m_fRadius = 1;
         }
         public CCircle(CCircle circle) : base(circle)

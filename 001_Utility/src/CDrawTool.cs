@@ -102,14 +102,9 @@ namespace Utility
                     m_Tool = ToolMode.SCALE;
                 }
             }
-            // Anchors are set only when something is selected, which keeps RotateGroup's pivot
-            // from a stale click.
-            if (m_Shapes.Count != 0)
-            {
-                m_MousePrevious.X = mouse.X;
-                m_MousePrevious.Y = mouse.Y;
-                m_MouseDown = m_MousePrevious;
-            }
+            m_MousePrevious.X = mouse.X;
+            m_MousePrevious.Y = mouse.Y;
+            m_MouseDown = m_MousePrevious;
             return shape;
         }
 

@@ -4,7 +4,7 @@ using System.IO;
 namespace Utility
 {
     /// <summary>
-    /// Text stream with one value per line. Lines starting with '/' are treated as comments and
+    /// Text stream with one value per line. Lines starting with "//" are treated as comments and
     /// skipped on read.
     /// </summary>
     public class CScriptStream : IStream 
@@ -134,12 +134,13 @@ namespace Utility
         private string GetValue()
         {
             string line;
-            // A value line that itself starts with '/' would also be skipped.
-            while (m_Reader.Peek() == '/')
+            // Comments start with "//", as AddComment writes them; a value may start with one '/',
+            // as a Unix path does.
+            do
             {
-                m_Reader.ReadLine();
+                line = m_Reader.ReadLine();
             }
-            line = m_Reader.ReadLine();
+            while (line != null && line.StartsWith("//"));
             return line;
         }
 		public bool ReadChar(ref char c)

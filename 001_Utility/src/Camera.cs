@@ -139,9 +139,9 @@ namespace Utility
             switch (m_Mode)
             {
                 case CAMERA_MODE.PAN:
-                    // The camera moves opposite to the drag in screen pixels, so the content
-                    // follows the mouse. At scales other than 1 this doesn't match world units.
-                    Translate(m_PrevMouse.X - mouse.X, m_PrevMouse.Y - mouse.Y);
+                    // The camera moves opposite to the drag, in world units, so the content
+                    // follows the mouse.
+                    Translate((m_PrevMouse.X - mouse.X) / m_Scale, (m_PrevMouse.Y - mouse.Y) / m_Scale);
                     m_PrevMouse.X = mouse.X;
                     m_PrevMouse.Y = mouse.Y;
                     break;

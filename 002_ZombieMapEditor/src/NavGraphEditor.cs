@@ -236,8 +236,7 @@ namespace ZombieMapEditor
         }
         public bool OnKeyDown(KeyEventArgs e)
         {
-            // The condition lets a null graph through when the mode is SELECTION.
-            if (m_Graph == null && m_iMode != NAVGRAPH_MODE.SELECTION)
+            if (m_Graph == null)
                 return false;
 
             // With nothing selected, neither delete nor arrow keys do anything.

@@ -187,10 +187,9 @@ namespace ZombieMapEditor
             mouse.X /= m_TileMap.TileSize;
             mouse.Y /= m_TileMap.TileSize;
 
-            // Texturing only applies when a tile set is loaded; otherwise the click falls through
-            // to collision handling.
-            if (m_Mode == Mode.TEXTURING && m_Palette.TileSet != null)
-                return m_TileMap.SetTileTexture(mouse.X, mouse.Y, m_Palette.Selection.X, m_Palette.Selection.Y);
+            // Texturing only applies when a tile set is loaded; otherwise the click does nothing.
+            if (m_Mode == Mode.TEXTURING)
+                return m_Palette.TileSet != null && m_TileMap.SetTileTexture(mouse.X, mouse.Y, m_Palette.Selection.X, m_Palette.Selection.Y);
 
             // Row-major index, matching the layout CTileMap uses for its tile array.
             int index = mouse.X + mouse.Y * m_TileMap.MapWidth;
