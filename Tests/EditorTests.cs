@@ -87,11 +87,7 @@ namespace ZombieMapEditor.Tests
                 UI.Menu(form, "m_CollisionModeMenuItem");
 
                 UI.Menu(form, "m_PaletteMenuItem");
-                Palette palette = (Palette)UI.Field(UI.Field(form, "m_TileEditor"), "m_Palette");
-                Assert.True(palette.Visible);
-                PictureBox tileSet = UI.Find<PictureBox>(palette, "m_TileSetBox");
-                tileSet.Image = new Bitmap(256, 256);
-                UI.Call(tileSet, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 130, 70, 0));
+                Assert.True(UI.LoadTileSet(form, 130, 70).Visible);
                 UI.Click(form, 10, 70);
                 Assert.Equal(2, tiles[16].X);
                 Assert.Equal(1, tiles[16].Y);
@@ -110,10 +106,7 @@ namespace ZombieMapEditor.Tests
                 UI.Click(form, 10, 10);
                 Assert.False(tile.Closed);
 
-                Palette palette = (Palette)UI.Field(UI.Field(form, "m_TileEditor"), "m_Palette");
-                PictureBox tileSet = UI.Find<PictureBox>(palette, "m_TileSetBox");
-                tileSet.Image = new Bitmap(256, 256);
-                UI.Call(tileSet, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 70, 0, 0));
+                UI.LoadTileSet(form, 70, 0);
                 UI.Click(form, 10, 10);
                 Assert.False(tile.Closed);
                 Assert.Equal(1, tile.X);

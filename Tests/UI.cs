@@ -59,6 +59,18 @@ namespace ZombieMapEditor.Tests
         }
 
         /// <summary>
+        /// Loads a blank tile set into the tile palette and clicks the palette at (x, y).
+        /// </summary>
+        public static Palette LoadTileSet(ZombieMapEditor form, int x, int y)
+        {
+            Palette palette = (Palette)Field(Field(form, "m_TileEditor"), "m_Palette");
+            PictureBox tileSet = Find<PictureBox>(palette, "m_TileSetBox");
+            tileSet.Image = new Bitmap(256, 256);
+            Call(tileSet, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            return palette;
+        }
+
+        /// <summary>
         /// Map view events take screen points; with the camera untouched, map (0, 0) is the view's
         /// centre. Halves are rounded up, so a point at or right of the centre maps to itself.
         /// </summary>
