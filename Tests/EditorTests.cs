@@ -138,11 +138,15 @@ namespace ZombieMapEditor.Tests
 
                 UI.KeyDown(form, Keys.S);
                 UI.Drag(form, 100, 0, 100, 50);
+                form.Doc.UpToDate = true;
                 UI.KeyDown(form, Keys.Right);
                 Assert.Equal(new Vec2(101, 50), graph.Nodes[1].Position);
+                Assert.False(form.Doc.UpToDate);
+                form.Doc.UpToDate = true;
                 UI.KeyDown(form, Keys.Delete);
                 Assert.Single(graph.Nodes);
                 Assert.Empty(graph.Edges);
+                Assert.False(form.Doc.UpToDate);
 
                 UI.Press(form, "m_RemoveGraphButton");
                 Assert.Empty(form.Map.Graphs);
@@ -151,7 +155,7 @@ namespace ZombieMapEditor.Tests
         }
 
         [Fact]
-        public void NavGraphDeleteAfterNewDoesNothing()
+        public void NavGraphDeleteAfterNewOrAnotherGraphDoesNothing()
         {
             using (ZombieMapEditor form = UI.Open())
             {
@@ -172,6 +176,12 @@ namespace ZombieMapEditor.Tests
                 UI.KeyDown(form, Keys.S);
                 UI.KeyDown(form, Keys.Delete);
                 Assert.Empty(form.Map.Graphs);
+
+                // The edge selected in the old graph is not deleted from the new one.
+                UI.Press(form, "m_AddGraphButton");
+                UI.KeyDown(form, Keys.S);
+                UI.KeyDown(form, Keys.Delete);
+                Assert.Single(form.Map.Graphs);
             }
         }
 

@@ -1,5 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
+using System.Xml;
 using Utility;
 using Xunit;
 
@@ -27,8 +30,10 @@ namespace ZombieMapEditor.Tests
                 graph.AddNode(new Vec2(30, 40));
                 graph.AddEdge(1, 0);
             }
-            CSpawner spawner = (CSpawner)map.ObjectData.AddObject(OBJECT_TYPES.SPAWNER, new Vec2(5, 6));
+            CSpawner spawner = (CSpawner)map.ObjectData.AddObject(OBJECT_TYPES.SPAWNER, new Vec2(5.5f, 6));
             spawner.MaxSpawnCount = 9;
+            spawner.SpawnDelay = 0.25f;
+            ((CDrop)map.ObjectData.AddObject(OBJECT_TYPES.DROP, new Vec2())).RespawnDelay = 2.5f;
             CForceEmitter emitter = new CForceEmitter();
             emitter.Amount = 1.5f;
             CORect rect = new CORect();
@@ -37,8 +42,17 @@ namespace ZombieMapEditor.Tests
             emitter.Shape = rect;
             map.StaticGeometry.AddShape(emitter);
 
+            // Saved where the decimal separator is a comma, opened where it is a point.
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + "." + szExtension);
-            CMap.SaveMap(map, file);
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                CMap.SaveMap(map, file);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            }
             CMap loaded = CMap.LoadMap(file);
 
             Assert.Equal(7, loaded.ID);
@@ -58,14 +72,33 @@ namespace ZombieMapEditor.Tests
                 Assert.Equal(1, edge.iFrom);
                 Assert.Equal(0, edge.iTo);
             }
-            CSpawner loadedSpawner = Assert.IsType<CSpawner>(Assert.Single(loaded.ObjectData.Objects));
-            Assert.Equal(new Vec2(5, 6), loadedSpawner.Position);
+            Assert.Equal(2, loaded.ObjectData.Objects.Count);
+            CSpawner loadedSpawner = Assert.IsType<CSpawner>(loaded.ObjectData.Objects[0]);
+            Assert.Equal(new Vec2(5.5f, 6), loadedSpawner.Position);
             Assert.Equal(9, loadedSpawner.MaxSpawnCount);
+            Assert.Equal(0.25f, loadedSpawner.SpawnDelay);
+            Assert.Equal(2.5f, Assert.IsType<CDrop>(loaded.ObjectData.Objects[1]).RespawnDelay);
             CForceEmitter loadedEmitter = Assert.IsType<CForceEmitter>(Assert.Single(loaded.StaticGeometry.Geometry));
             Assert.Equal(1.5f, loadedEmitter.Amount);
             CORect loadedRect = Assert.IsType<CORect>(loadedEmitter.Shape);
             Assert.Equal(new Vec2(8, 9), loadedRect.Position);
             Assert.Equal(30, loadedRect.Rotation);
+        }
+
+        [Fact]
+        public void XmlSavesAndLoadsReportSuccess()
+        {
+            XmlDocument doc = new XmlDocument();
+            XmlElement objects = doc.CreateElement("objects");
+            CObjectData data = new CObjectData();
+            data.AddObject(OBJECT_TYPES.MARKER, new Vec2(1, 2));
+            data.Save(objects);
+            Assert.True(new CObjectData().Load(objects));
+
+            XmlElement position = doc.CreateElement("position");
+            Vec2 v = new Vec2(3, 4);
+            Assert.True(v.Save(position));
+            Assert.True(v.Load(position));
         }
 
         [Fact]

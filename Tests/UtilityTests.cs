@@ -21,9 +21,24 @@ namespace ZombieMapEditor.Tests
         public void BinaryStreamWriteIntAfterCloseReturnsFalse()
         {
             CBinaryStream stream = new CBinaryStream();
-            stream.Open(Path.GetTempFileName());
+            stream.Open(Path.GetTempFileName(), true);
             stream.Close();
             Assert.False(stream.WriteInt(1));
+        }
+
+        [Fact]
+        public void ScriptStreamReadsFromTheStartAgainAfterReset()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllLines(file, new[] { "1", "2" });
+            CScriptStream stream = new CScriptStream();
+            stream.Open(file, false);
+            int i = 0;
+            stream.ReadInt(ref i);
+            stream.Reset();
+            Assert.True(stream.ReadInt(ref i));
+            Assert.Equal(1, i);
+            stream.Close();
         }
 
         [Fact]

@@ -29,14 +29,14 @@ namespace Utility
                 m_Stream.Close();
             }
         }
-		public bool Open(string szFileName)
+		public bool Open(string szFileName, bool bCreate)
 		{
             Close();
             try
             {
-                // One read-write handle serves both directions. OpenOrCreate keeps existing bytes,
-                // so rewriting a shorter file leaves trailing data.
-                m_Stream = new FileStream(szFileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                // One read-write handle serves both directions. With bCreate the file is emptied,
+                // so rewriting a shorter file leaves no trailing data.
+                m_Stream = new FileStream(szFileName, bCreate ? FileMode.Create : FileMode.OpenOrCreate, FileAccess.ReadWrite);
                 m_Writer = new BinaryWriter(m_Stream);
                 m_Reader = new BinaryReader(m_Stream);
                 return true;

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Globalization;
 using System.Xml;
 
 namespace Utility
@@ -53,13 +54,13 @@ namespace Utility
         /// </summary>
         public override void Render(Graphics g, Color color)
         {
-            // The pen is not disposed here.
             Pen pen = new Pen(color, 1);
             RectangleF rect = new RectangleF();
             rect.Location = new PointF(m_Position.X - m_fRadius, m_Position.Y-m_fRadius);
             rect.Width = m_fRadius * 2;
             rect.Height = m_fRadius * 2;
             g.DrawEllipse(pen, rect);
+            pen.Dispose();
         }
         public override CShape Clone()
         {
@@ -91,7 +92,7 @@ namespace Utility
             base.Save(node);
             XmlElement radius = node.OwnerDocument.CreateElement("radius");
             node.AppendChild(radius);
-            radius.SetAttribute("value", m_fRadius.ToString());
+            radius.SetAttribute("value", m_fRadius.ToString(CultureInfo.InvariantCulture));
             return true;
         }
         public override bool Load(XmlElement node)
@@ -99,8 +100,8 @@ namespace Utility
             base.Load(node);
             // Index 1 relies on base.Save having appended "position" as child 0 before "radius".
             XmlElement radius = (XmlElement)node.ChildNodes[1];
-            // Parsing uses the current culture, the same culture ToString used when saving.
-            m_fRadius = float.Parse(radius.GetAttribute("value"));
+            // Saved and parsed in the invariant culture, so a file reads the same on any machine.
+            m_fRadius = float.Parse(radius.GetAttribute("value"), CultureInfo.InvariantCulture);
             return true;
         }
     }

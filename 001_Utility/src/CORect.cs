@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Xml;
 using System.Drawing.Drawing2D;
 
@@ -101,6 +102,7 @@ namespace Utility
             System.Drawing.Drawing2D.Matrix oRot = new System.Drawing.Drawing2D.Matrix();
             oRot.Rotate(m_fRotation);
             oRot.TransformPoints(axis);
+            oRot.Dispose();
 
             Vec2 d = new Vec2();
             // The sign of d does not matter, because only the absolute projections are compared.
@@ -148,9 +150,11 @@ namespace Utility
             // PointIntersection.
             myMatrix.RotateAt(m_fRotation, new PointF(Position.X, Position.Y));
             myMatrix.TransformPoints(Points);
+            myMatrix.Dispose();
 
             Pen myPen = new Pen(color, 1.0f);
             g.DrawPolygon(myPen, Points);
+            myPen.Dispose();
         }
 
         public override CShape Clone()
@@ -189,13 +193,13 @@ namespace Utility
             base.Save(node);
 
             XmlElement dim = node.OwnerDocument.CreateElement("dimensions");
-            dim.SetAttribute("width", m_fWidth.ToString());
-            dim.SetAttribute("height", m_fHeight.ToString());
+            dim.SetAttribute("width", m_fWidth.ToString(CultureInfo.InvariantCulture));
+            dim.SetAttribute("height", m_fHeight.ToString(CultureInfo.InvariantCulture));
             node.AppendChild(dim);
 
             XmlElement rot = node.OwnerDocument.CreateElement("rotation");
             node.AppendChild(rot);
-            rot.SetAttribute("value", m_fRotation.ToString());
+            rot.SetAttribute("value", m_fRotation.ToString(CultureInfo.InvariantCulture));
 
             return true;
         }
@@ -207,11 +211,11 @@ namespace Utility
             // Children are expected in order: base data at 0, "dimensions" at 1 and "rotation" at
             // 2, matching Save.
             XmlElement el = (XmlElement)node.ChildNodes[1];
-            m_fWidth = float.Parse(el.GetAttribute("width"));
-            m_fHeight = float.Parse(el.GetAttribute("height"));
+            m_fWidth = float.Parse(el.GetAttribute("width"), CultureInfo.InvariantCulture);
+            m_fHeight = float.Parse(el.GetAttribute("height"), CultureInfo.InvariantCulture);
 
             XmlElement rot = (XmlElement)node.ChildNodes[2];
-            m_fRotation = float.Parse(rot.GetAttribute("value"));
+            m_fRotation = float.Parse(rot.GetAttribute("value"), CultureInfo.InvariantCulture);
             return true;
         }
         #endregion

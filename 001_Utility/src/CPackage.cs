@@ -92,21 +92,23 @@ namespace Utility
         }
 
         /// <summary>
-        /// Appends to any entries already present rather than replacing them.
+        /// Appends to any entries already present rather than replacing them. A failed read stops
+        /// the load and returns false; the entry it was reading is not added.
         /// </summary>
         public bool Load(IStream stream)
         {
             // If the count read fails, count stays -1 and no entries are loaded.
             Int32 count = -1;
-            stream.ReadInt(ref count);
-            for (Int32 i = 0; i < count; ++i)
+            bool okay = stream.ReadInt(ref count);
+            for (Int32 i = 0; okay && i < count; ++i)
             {
                 CEntry entry = new CEntry();
                 // Each entry's ID is taken from the stream, not reassigned through AddEntry.
-                entry.Load(stream);
-                m_Entries.Add(entry);
+                okay = entry.Load(stream);
+                if (okay)
+                    m_Entries.Add(entry);
             }
-            return true;
+            return okay;
         }
 
         public bool Save(XmlElement node)

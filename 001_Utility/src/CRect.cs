@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Globalization;
 using System.Xml;
 
 namespace Utility
@@ -77,6 +78,7 @@ namespace Utility
         {
             Pen myPen = new Pen(color, 1.0f);
             g.DrawRectangle(myPen, Position.X, Position.Y, m_fWidth, m_fHeight);
+            myPen.Dispose();
         }
 
         public override CShape Clone()
@@ -117,8 +119,8 @@ namespace Utility
         {
             base.Save(node);
             XmlElement attribute = node.OwnerDocument.CreateElement("dimensions");
-            attribute.SetAttribute("width", m_fWidth.ToString());
-            attribute.SetAttribute("height", m_fHeight.ToString());
+            attribute.SetAttribute("width", m_fWidth.ToString(CultureInfo.InvariantCulture));
+            attribute.SetAttribute("height", m_fHeight.ToString(CultureInfo.InvariantCulture));
             node.AppendChild(attribute);
             return true;
         }
@@ -128,8 +130,8 @@ namespace Utility
             base.Load(node);
             // Index 1 relies on the base Save writing exactly one child before "dimensions".
             XmlElement element = (XmlElement)(node.ChildNodes[1]);
-            m_fWidth = float.Parse(element.GetAttribute("width"));
-            m_fHeight = float.Parse(element.GetAttribute("height"));
+            m_fWidth = float.Parse(element.GetAttribute("width"), CultureInfo.InvariantCulture);
+            m_fHeight = float.Parse(element.GetAttribute("height"), CultureInfo.InvariantCulture);
             return true;
         }
         #endregion

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 
 namespace Utility
@@ -21,9 +22,8 @@ namespace Utility
             Close();
         }
 		/// <summary>
-		/// With bCreate the file opens for read and write; OpenOrCreate does not truncate, so a
-		/// shorter write leaves old trailing lines. Without bCreate it is read-only and there is no
-		/// writer.
+		/// With bCreate the file is created or emptied and opens for read and write. Without
+		/// bCreate it is read-only and there is no writer.
 		/// </summary>
 		public bool Open(string szFileName, bool bCreate)
 		{
@@ -31,7 +31,7 @@ namespace Utility
             {
                 if (bCreate)
                 {
-                    m_Stream = new FileStream(szFileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                    m_Stream = new FileStream(szFileName, FileMode.Create, FileAccess.ReadWrite);
                     m_Writer = new StreamWriter(m_Stream);
                     m_Reader = new StreamReader(m_Stream);
                 }
@@ -68,7 +68,8 @@ namespace Utility
 		}
         private void WriteValue(object obj)
         {
-            m_Writer.WriteLine(obj.ToString());
+            // Numbers are written in the invariant culture, so a file reads the same on any machine.
+            m_Writer.WriteLine(Convert.ToString(obj, CultureInfo.InvariantCulture));
             // Flushing on every value keeps the file current at the cost of speed.
             m_Writer.Flush();
         }
@@ -187,7 +188,7 @@ namespace Utility
             {
                 return false;
             }
-            f = float.Parse(szValue);
+            f = float.Parse(szValue, CultureInfo.InvariantCulture);
             return true;
         }
         public bool ReadString(ref string sz)
@@ -225,6 +226,8 @@ namespace Utility
                 return false;
             }
             m_Stream.Position = iPosition;
+            // The reader's buffer holds text from the old position.
+            m_Reader.DiscardBufferedData();
             return true;
         }
         public void Reset()
@@ -234,6 +237,7 @@ namespace Utility
                 return;
             }
             m_Stream.Position = 0;
+            m_Reader.DiscardBufferedData();
         }
     }
 }

@@ -164,6 +164,7 @@ namespace Utility
             Matrix inverseTransformation = Transformation.Clone();
             inverseTransformation.Invert();
             inverseTransformation.TransformPoints(points);
+            inverseTransformation.Dispose();
             Point newMouse = new Point();
             newMouse.X = (int)points[0].X;
             newMouse.Y = (int)points[0].Y;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using System.ComponentModel;
 namespace Utility
@@ -150,9 +151,9 @@ namespace Utility
 		/// </summary>
 		public bool Save(XmlElement node)
 		{
-			node.SetAttribute("x", m_fX.ToString());
-			node.SetAttribute("y", m_fY.ToString());
-			return false;
+			node.SetAttribute("x", m_fX.ToString(CultureInfo.InvariantCulture));
+			node.SetAttribute("y", m_fY.ToString(CultureInfo.InvariantCulture));
+			return true;
 		}
 
 		/// <summary>
@@ -160,9 +161,9 @@ namespace Utility
 		/// </summary>
 		public bool Load(XmlElement node)
 		{
-			m_fX = Single.Parse(node.GetAttribute("x"));
-			m_fY = Single.Parse(node.GetAttribute("y"));
-			return false;
+			m_fX = Single.Parse(node.GetAttribute("x"), CultureInfo.InvariantCulture);
+			m_fY = Single.Parse(node.GetAttribute("y"), CultureInfo.InvariantCulture);
+			return true;
 		}
 	}
 }

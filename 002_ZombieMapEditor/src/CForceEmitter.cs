@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 
 using Utility;
@@ -75,9 +76,9 @@ namespace ZombieMapEditor
             base.Save(node);
             XmlElement emitter_node = node.OwnerDocument.CreateElement("emitterInfo");
             node.AppendChild(emitter_node);
-            // The amount is written with the current culture's number format, and float.Parse in
-            // Load reads it back with the same culture.
-            emitter_node.SetAttribute("amount", m_fAmount.ToString());
+            // The amount is written in the invariant culture, and Load reads it back the same way,
+            // so a file reads the same on any machine.
+            emitter_node.SetAttribute("amount", m_fAmount.ToString(CultureInfo.InvariantCulture));
             
             return true;
         }
@@ -95,7 +96,7 @@ namespace ZombieMapEditor
             XmlElement element = (XmlElement)emitter_node;
 
             //read in the magnitude of the force being emitted
-            m_fAmount = float.Parse(element.GetAttribute("amount"));
+            m_fAmount = float.Parse(element.GetAttribute("amount"), CultureInfo.InvariantCulture);
             
             return true;
         }

@@ -240,7 +240,7 @@ namespace ZombieMapEditor
             else if (splitFilename[splitFilename.Length - 1] == CMap.m_szBinFile)
             {
                 CBinaryStream stream = new CBinaryStream();
-                stream.Open( szFile );
+                stream.Open( szFile, true );
                 map.Save(stream);
                 stream.Close();
             }
@@ -274,15 +274,27 @@ namespace ZombieMapEditor
             {
                 CScriptStream stream = new CScriptStream();
                 stream.Open(szFile, false);
-                map.Load(stream);
-                stream.Close();
+                try
+                {
+                    map.Load(stream);
+                }
+                finally
+                {
+                    stream.Close();
+                }
             }
             else if (splitFilename[splitFilename.Length - 1] == CMap.m_szBinFile)
             {
                 CBinaryStream stream = new CBinaryStream();
-                stream.Open(szFile);
-                map.Load(stream);
-                stream.Close();
+                stream.Open(szFile, false);
+                try
+                {
+                    map.Load(stream);
+                }
+                finally
+                {
+                    stream.Close();
+                }
             }
             else if (splitFilename[splitFilename.Length - 1] == CMap.m_szXMLFile)
             {

@@ -149,7 +149,7 @@ namespace ZombieMapEditor
                 obj.Load(obj_node);
             }
     
-            return false;
+            return true;
         }
 
     }

@@ -41,18 +41,22 @@ namespace ZombieMapEditor
 
                 m_EdgeIcon_Selected = (System.Drawing.Bitmap)System.Drawing.Bitmap.FromFile("NavGraphEdge_Selected.png");
                 m_EdgeIcon_Selected.MakeTransparent(transparent);
-
-                // The pick radius is half the icon diagonal; a 16 by 16 icon gives sqrt(512) *
-                // 0.5, about 11.3.
-                m_Radius = (float)Math.Sqrt((m_NodeIcon.Width * m_NodeIcon.Width) + (m_NodeIcon.Height * m_NodeIcon.Height));
-                m_Radius *= 0.5f;
             }
             catch (System.Exception ex)
             {
                 // If any icon fails to load, the error is shown and the editor is still built,
-                // with the remaining icons null and the radius possibly zero.
+                // with blank icons in place of the ones that did not load.
                 MessageBox.Show(ex.Message);
+                m_NodeIcon = m_NodeIcon ?? new System.Drawing.Bitmap(16, 16);
+                m_NodeIcon_Selected = m_NodeIcon_Selected ?? new System.Drawing.Bitmap(16, 16);
+                m_EdgeIcon = m_EdgeIcon ?? new System.Drawing.Bitmap(16, 16);
+                m_EdgeIcon_Selected = m_EdgeIcon_Selected ?? new System.Drawing.Bitmap(16, 16);
             }
+
+            // The pick radius is half the icon diagonal; a 16 by 16 icon gives sqrt(512) *
+            // 0.5, about 11.3.
+            m_Radius = (float)Math.Sqrt((m_NodeIcon.Width * m_NodeIcon.Width) + (m_NodeIcon.Height * m_NodeIcon.Height));
+            m_Radius *= 0.5f;
         }
 
         /// <summary>
@@ -67,7 +71,7 @@ namespace ZombieMapEditor
 
         public void Reset()
         {
-            m_iSelectedNode = BAD_NODE_ID;
+            m_iSelectedNode = m_iSelectedEdge = BAD_NODE_ID;
             Helper.ResetItemList(m_Form.GraphComboBox.Items, m_Form.Map.Graphs);
         }
 
@@ -249,7 +253,8 @@ namespace ZombieMapEditor
                 if (m_iSelectedNode != BAD_NODE_ID)
                 {
                     // Removing a node shifts later node indexes and drops its edges, so both
-                    // selections are cleared. The document is not marked out of date here.
+                    // selections are cleared. The form marks the document out of date when this
+                    // returns true.
                     m_Graph.RemoveNode(m_iSelectedNode);
                     m_iSelectedNode = m_iSelectedEdge = BAD_NODE_ID;
                     return true;

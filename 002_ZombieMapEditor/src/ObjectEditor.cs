@@ -226,7 +226,7 @@ namespace ZombieMapEditor
             // width is half of icon just to center it on the position
             float icon_width = m_fObjectRadius;
 
-            // These pens and the font are created on every paint.
+            // These pens and the font are created on every paint and disposed at its end.
             Pen pen = new Pen(Color.Gray, 2.0f);
             Pen select_pen = new Pen(Color.Red, 2.0f);
             Pen cur_pen = null;
@@ -281,11 +281,13 @@ namespace ZombieMapEditor
                 e.Graphics.DrawString(
                     draw_string,
                     font,
-                    cur_pen.Brush,
+                    cur_pen == select_pen ? Brushes.Red : Brushes.Gray,
                     pos
                 );
             }
-
+            pen.Dispose();
+            select_pen.Dispose();
+            font.Dispose();
         }
 
     }

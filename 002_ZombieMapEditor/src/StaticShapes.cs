@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Xml;
 using Utility;
@@ -423,6 +424,8 @@ namespace ZombieMapEditor
                     e.Graphics.DrawLine( redPen, start, end );
                 }
             }
+            selectPen.Dispose();
+            redPen.Dispose();
         }
     }
 
@@ -645,10 +648,9 @@ namespace ZombieMapEditor
                 respawn = 1;
             }
             drop.SetAttribute( "respawn", respawn.ToString() );
-            // The delay is written with the current culture's format and read back with
-            // float.Parse, which also uses the current culture, so files round-trip only between
-            // machines with the same decimal separator.
-            drop.SetAttribute( "respawnDelay", m_RespawnDelay.ToString() );
+            // The delay is written and read back in the invariant culture, so files round-trip
+            // between machines with any decimal separator.
+            drop.SetAttribute( "respawnDelay", m_RespawnDelay.ToString( CultureInfo.InvariantCulture ) );
 
             return true;
         }
@@ -668,7 +670,7 @@ namespace ZombieMapEditor
             // where only 1 counts as true.
             if( int.Parse( dropElement.GetAttribute( "respawn" ) ) == 0 )
                 m_bRespawn = false;
-            m_RespawnDelay = float.Parse( dropElement.GetAttribute( "respawnDelay" ) );
+            m_RespawnDelay = float.Parse( dropElement.GetAttribute( "respawnDelay" ), CultureInfo.InvariantCulture );
             return true;
         }
     }
@@ -741,8 +743,8 @@ namespace ZombieMapEditor
             XmlElement spawn = node.OwnerDocument.CreateElement( "unit" );
             node.AppendChild( spawn );
             spawn.SetAttribute( "unitTypeID", ( (int)m_UnitType ).ToString() );
-            spawn.SetAttribute( "initDelay", m_InitDelay.ToString() );
-            spawn.SetAttribute( "spawnDelay", m_SpawnDelay.ToString() );
+            spawn.SetAttribute( "initDelay", m_InitDelay.ToString( CultureInfo.InvariantCulture ) );
+            spawn.SetAttribute( "spawnDelay", m_SpawnDelay.ToString( CultureInfo.InvariantCulture ) );
             spawn.SetAttribute( "spawnLimit", m_SpawnLimit.ToString() );
 
             return true;
@@ -756,8 +758,8 @@ namespace ZombieMapEditor
             XmlElement spawn = (XmlElement)node.ChildNodes[1];
             int unitType = int.Parse( spawn.GetAttribute( "unitTypeID" ) );
             m_UnitType = (UNIT_TYPES)unitType;
-            m_InitDelay = float.Parse( spawn.GetAttribute( "initDelay" ) );
-            m_SpawnDelay = float.Parse( spawn.GetAttribute( "spawnDelay" ) );
+            m_InitDelay = float.Parse( spawn.GetAttribute( "initDelay" ), CultureInfo.InvariantCulture );
+            m_SpawnDelay = float.Parse( spawn.GetAttribute( "spawnDelay" ), CultureInfo.InvariantCulture );
             m_SpawnLimit = int.Parse( spawn.GetAttribute( "spawnLimit" ) );
             return true;
         }
