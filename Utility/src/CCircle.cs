@@ -64,8 +64,7 @@ namespace Utility
         }
         public override CShape Clone()
         {
-            CCircle circle = new CCircle(this);
-            return circle;
+            return new CCircle(this);
         }
 
         /// <summary>

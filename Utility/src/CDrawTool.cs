@@ -188,7 +188,7 @@ namespace Utility
             m_GroupCenter += translation;
         }
         /// <summary>
-        /// Sizes that go negative are reset to 1; a size of exactly 0 is kept.
+        /// The size setters replace a size of zero or less: 2 for a rectangle side, 3 for a radius.
         /// </summary>
         private void Scale(float fX, float fY)
         {
@@ -320,8 +320,6 @@ namespace Utility
         private void RotateGroup(float fRotate)
         {
             float radian = (float)Math.PI / 180.0f * fRotate;
-            // The value computed here is never read.
-            Vec2 center = (m_GroupCenter - m_MouseDown).Rotate(radian) + m_MouseDown;
             Vec2 direction = new Vec2();
             Vec2 newPosition = new Vec2();
             foreach (CShape shape in m_Shapes)

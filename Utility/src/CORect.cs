@@ -24,7 +24,6 @@ namespace Utility
         public CORect()
             : base(ShapeType.ORECT)
         {
-            m_ShapeType = ShapeType.ORECT;
             m_fWidth = 1;
             m_fHeight = 1;
             m_fRotation = 0;
@@ -159,8 +158,7 @@ namespace Utility
 
         public override CShape Clone()
         {
-            CORect s = new CORect(this);
-            return s;
+            return new CORect(this);
         }
         #endregion
         #region Serialization

@@ -83,8 +83,7 @@ namespace Utility
 
         public override CShape Clone()
         {
-            CRect s = new CRect(this);
-            return s;
+            return new CRect(this);
         }
         #endregion
         #region Serializatation

@@ -56,11 +56,9 @@ namespace Utility
 		/// </summary>
 		public static float operator *(Vec2 a, Vec2 b)
 		{
-			float fRet = 0.0f;
 			// This is the dot product, not a component-wise product, so it returns a float. For
 			// example, (1,2)*(3,4) = 3+8 = 11.
-			fRet = a.X * b.X + a.Y * b.Y;
-			return fRet;
+			return a.X * b.X + a.Y * b.Y;
 
 		}
 		/// <summary>
@@ -87,8 +85,7 @@ namespace Utility
 		/// </summary>
 		public Vec2 Normalize()
 		{
-			Vec2 r;
-			r = new Vec2();
+			Vec2 r = new Vec2();
 			float fLength = Length();
 			// A zero-length vector comes back as (0,0) instead of dividing by zero, which would
 			// give NaN components.

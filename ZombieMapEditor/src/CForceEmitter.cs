@@ -30,15 +30,14 @@ namespace ZombieMapEditor
         
         //copy constructor
         public CForceEmitter(CForceEmitter emitter)
-            :base( (CStaticShape)emitter )
+            :base( emitter )
         {
             m_fAmount = emitter.Amount;
         }
 
         //clone
         public override CStaticShape Clone(){
-            CForceEmitter ret = new CForceEmitter(this);
-            return ret;
+            return new CForceEmitter(this);
         }
 
         //load

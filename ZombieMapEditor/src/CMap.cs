@@ -136,8 +136,7 @@ namespace ZombieMapEditor
             bRes &= stream.WriteString(Name);
             bRes &= m_TileMap.Save(stream);
 
-            int graphCount = 0;
-            graphCount = m_Graphs.Count;
+            int graphCount = m_Graphs.Count;
             bRes &= stream.WriteInt(graphCount);
             for( int iGraph = 0; iGraph < graphCount; ++iGraph )
             {

@@ -74,8 +74,7 @@ namespace ZombieMapEditor
 
         public virtual CStaticShape Clone()
         {
-            CStaticShape shape = new CStaticShape(this);
-            return shape;
+            return new CStaticShape(this);
         }
 
 

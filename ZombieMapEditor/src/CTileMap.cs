@@ -210,9 +210,9 @@ namespace ZombieMapEditor
             // Save Dimensions
             XmlElement dimNode = node.OwnerDocument.CreateElement("dimensions");
             node.AppendChild(dimNode);
-            dimNode.SetAttribute("width", (m_iMapWidth).ToString());
-            dimNode.SetAttribute("height", (m_iMapHeight).ToString());
-            dimNode.SetAttribute("tileSize", (m_iTileSize).ToString());
+            dimNode.SetAttribute("width", m_iMapWidth.ToString());
+            dimNode.SetAttribute("height", m_iMapHeight.ToString());
+            dimNode.SetAttribute("tileSize", m_iTileSize.ToString());
 
             
             // Save Tile Data
@@ -226,12 +226,12 @@ namespace ZombieMapEditor
                 tNode = tilesNode.OwnerDocument.CreateElement("tile");
                 tilesNode.AppendChild(tNode);
 
-                tNode.SetAttribute("tileTexX", (m_Tiles[i].X).ToString());
-                tNode.SetAttribute("tileTexY", (m_Tiles[i].Y).ToString());
+                tNode.SetAttribute("tileTexX", m_Tiles[i].X.ToString());
+                tNode.SetAttribute("tileTexY", m_Tiles[i].Y.ToString());
 
                 int iBool = 0;
                 if (m_Tiles[i].Closed) iBool = 1;
-                tNode.SetAttribute("closed", (iBool).ToString());
+                tNode.SetAttribute("closed", iBool.ToString());
             }
 
             return true;

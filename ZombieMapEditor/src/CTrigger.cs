@@ -42,7 +42,7 @@ namespace ZombieMapEditor
         
         //copy constructor
         public CTrigger(CTrigger trigger)
-            :base( (CStaticShape)trigger )
+            :base( trigger )
         {
             m_TriggerType = trigger.TriggerType;
         }
@@ -50,8 +50,7 @@ namespace ZombieMapEditor
         //clone this object
         public override CStaticShape Clone()
         {
-            CTrigger ret = new CTrigger(this);
-            return ret;
+            return new CTrigger(this);
         }
         
         //save this object

@@ -64,8 +64,8 @@ namespace ZombieMapEditor
             int end_ind_x = start_ind_x + (int)( view_rect.Width/m_fGridSize ) + 3;
             int end_ind_y = start_ind_y + (int)( view_rect.Height/m_fGridSize ) + 3;
 
-            PointF p1 = new Point();
-            PointF p2 = new Point();
+            PointF p1 = new PointF();
+            PointF p2 = new PointF();
 
             p1.X = p2.X = start_ind_x*m_fGridSize;
             p1.Y = start_ind_y*m_fGridSize;

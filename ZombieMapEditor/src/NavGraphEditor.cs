@@ -297,12 +297,10 @@ namespace ZombieMapEditor
             if (m_Graph == null)
                 return;
 
-            List<CNavGraph.CNode> vNodes;
-            vNodes = m_Graph.Nodes;
+            List<CNavGraph.CNode> vNodes = m_Graph.Nodes;
             System.Drawing.PointF location = new System.Drawing.PointF();
 
-            List<CNavGraph.Edge> vEdges;
-            vEdges = m_Graph.Edges;
+            List<CNavGraph.Edge> vEdges = m_Graph.Edges;
             int edgeCount = vEdges.Count;
             System.Drawing.PointF secondLocation = new System.Drawing.PointF();
             for (int iEdge = 0; iEdge < edgeCount; ++iEdge)

@@ -68,9 +68,8 @@ namespace ZombieMapEditor
         //constructor
         public ObjectEditor(ZombieMapEditor mainForm){
             m_MainForm = mainForm;
-            // Four slots are allocated, one per OBJECT_TYPES value below NUM_TYPES; the MARKER
-            // slot is left null.
-            m_IconNames = new string[4];
+            // One slot per OBJECT_TYPES value below NUM_TYPES; the MARKER slot is left null.
+            m_IconNames = new string[(int)OBJECT_TYPES.NUM_TYPES];
             // unit types
             m_IconNames[(int)OBJECT_TYPES.UNIT] = "U";
             // drop types
@@ -222,10 +221,6 @@ namespace ZombieMapEditor
 
             List<CObject> objects = m_ObjectData.Objects;
 
-            // provisory
-            // width is half of icon just to center it on the position
-            float icon_width = m_fObjectRadius;
-
             // These pens and the font are created on every paint and disposed at its end.
             Pen pen = new Pen(Color.Gray, 2.0f);
             Pen select_pen = new Pen(Color.Red, 2.0f);
@@ -240,8 +235,8 @@ namespace ZombieMapEditor
             foreach(CObject obj in objects){
                 // Subtracting the radius turns the centre into the ellipse's top-left corner; an
                 // object at (100, 100) draws its circle from (84, 84) to (116, 116).
-                pos.X = (obj.X - icon_width);
-                pos.Y = (obj.Y - icon_width);
+                pos.X = obj.X - m_fObjectRadius;
+                pos.Y = obj.Y - m_fObjectRadius;
 
                 // The selected object is drawn in red, all others in gray.
                 if(obj == m_CurrentObject){

@@ -220,9 +220,8 @@ namespace ZombieMapEditor
                 shape.Shape = m_DrawTool.MouseDown( mouse );
                 m_StaticGeometry.AddShape( shape );
                 m_CurrentShapes.Add( shape );
-                // Setting CREATE and then SCALE keeps the two steps in this order; the new shape is
-                // resized while the mouse drags until OnMouseUp sets the tool back to CREATE.
-                m_DrawTool.Tool = CDrawTool.ToolMode.CREATE;
+                // The new shape is resized while the mouse drags until OnMouseUp sets the tool back
+                // to CREATE.
                 m_DrawTool.Tool = CDrawTool.ToolMode.SCALE;
                 m_bCreating = true;
                 return true;

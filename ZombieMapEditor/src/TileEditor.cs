@@ -328,13 +328,13 @@ namespace ZombieMapEditor
 			        posX = 0;
 		        }
 		
-                p_Dest.X = (float)(posX * m_TileMap.TileSize);
-                p_Dest.Y = (float)(posY * m_TileMap.TileSize);
+                p_Dest.X = posX * m_TileMap.TileSize;
+                p_Dest.Y = posY * m_TileMap.TileSize;
 
                 // The tile's X and Y are a cell in the tile set, so they are scaled by the tile
                 // size to get source pixels.
-                p_Src.X = (float)(tiles[i].X * m_TileMap.TileSize);
-                p_Src.Y = (float)(tiles[i].Y * m_TileMap.TileSize);
+                p_Src.X = tiles[i].X * m_TileMap.TileSize;
+                p_Src.Y = tiles[i].Y * m_TileMap.TileSize;
 
                 e.Graphics.DrawImage(m_Palette.TileSet, p_Dest, p_Src, System.Drawing.GraphicsUnit.Pixel);
 		        posX ++;
@@ -342,9 +342,7 @@ namespace ZombieMapEditor
         }
         private void DrawCollisionMode(PaintEventArgs e)
         {
-            Rectangle rect;
-
-	        rect = new Rectangle();
+            Rectangle rect = new Rectangle();
 	        rect.Width = m_TileMap.MapWidth * m_TileMap.TileSize;
 	        rect.Height = m_TileMap.MapHeight * m_TileMap.TileSize;
             // Lightens the whole map first; closed tiles are then darkened on top of it.
