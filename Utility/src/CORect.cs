@@ -108,22 +108,22 @@ namespace Utility
             d.X = pos.X - point.X;
             d.Y = pos.Y - point.Y;
 
-            Vec2 kvec = new Vec2();
-            kvec.X = axis[0].X;
-            kvec.Y = axis[0].Y;
+            Vec2 axisVec = new Vec2();
+            axisVec.X = axis[0].X;
+            axisVec.Y = axis[0].Y;
             // The rotated axes are already unit length, so normalizing only guards against
             // rounding.
-            kvec = kvec.Normalize();
+            axisVec = axisVec.Normalize();
             // For example, with width 4, rotation 0, centre (10,10) and point (11,10), d = (-1,0)
             // and the projection is 1 <= 2, so the point is inside on this axis.
-            if(Math.Abs(kvec * d) > m_fWidth * .5f)
+            if(Math.Abs(axisVec * d) > m_fWidth * .5f)
             {
                 return false;
             }
-            kvec.X = axis[1].X;
-            kvec.Y = axis[1].Y;
-            kvec = kvec.Normalize();
-            if(Math.Abs(kvec * d) > m_fHeight * .5f)
+            axisVec.X = axis[1].X;
+            axisVec.Y = axis[1].Y;
+            axisVec = axisVec.Normalize();
+            if(Math.Abs(axisVec * d) > m_fHeight * .5f)
             {
                 return false;
             }

@@ -170,9 +170,10 @@ namespace ZombieMapEditor
                 this.AddNode(position);
             }
 
-            bRes &= stream.ReadInt(ref nodeCount);
+            int edgeCount = 0;
+            bRes &= stream.ReadInt(ref edgeCount);
             Edge edge = new Edge();
-            for (int i = 0; i < nodeCount; ++i)
+            for (int i = 0; i < edgeCount; ++i)
             {
                 bRes &= stream.ReadInt(ref edge.iFrom);
                 bRes &= stream.ReadInt(ref edge.iTo);
@@ -207,12 +208,11 @@ namespace ZombieMapEditor
 
             bRes &= stream.AddComment("Edges");
             bRes &= stream.WriteInt(m_Edges.Count);
-            nodeCount = m_Edges.Count;
-            foreach (Edge ArcListEdges in m_Edges)
+            foreach (Edge edge in m_Edges)
             {
                 bRes &= stream.AddComment("Edge");
-                bRes &= stream.WriteInt(ArcListEdges.iFrom);
-                bRes &= stream.WriteInt(ArcListEdges.iTo);
+                bRes &= stream.WriteInt(edge.iFrom);
+                bRes &= stream.WriteInt(edge.iTo);
             }
             return bRes;
         }

@@ -126,31 +126,31 @@ namespace ZombieMapEditor
             // XML keeps the logic type as an attribute, but Load does not read it back.
             node.SetAttribute("logicTypeID", ((int)m_Type).ToString());
 
-            XmlElement node2 = node.OwnerDocument.CreateElement("shape");
-            node.AppendChild(node2);
-            m_Shape.Save(node2);
+            XmlElement shapeNode = node.OwnerDocument.CreateElement("shape");
+            node.AppendChild(shapeNode);
+            m_Shape.Save(shapeNode);
 
-            XmlElement node3 = node.OwnerDocument.CreateElement("direction");
-            node.AppendChild(node3);
-            m_Direction.Save(node3);
+            XmlElement directionNode = node.OwnerDocument.CreateElement("direction");
+            node.AppendChild(directionNode);
+            m_Direction.Save(directionNode);
 
             return true;
         }
         public virtual bool Load(System.Xml.XmlElement node)
         {
             // Expects the shape element first and the direction second, as Save appends them.
-            XmlElement node2 = (XmlElement)node.ChildNodes[0];
-            int iShapeType = int.Parse(node2.GetAttribute("shapeTypeID"));
+            XmlElement shapeNode = (XmlElement)node.ChildNodes[0];
+            int iShapeType = int.Parse(shapeNode.GetAttribute("shapeTypeID"));
             switch ((CShape.ShapeType)iShapeType)
             {
                 case CShape.ShapeType.RECT: m_Shape = new CRect(); break;
                 case CShape.ShapeType.CIRCLE: m_Shape = new CCircle(); break;
                 case CShape.ShapeType.ORECT: m_Shape = new CORect(); break;
             }
-            m_Shape.Load(node2);
+            m_Shape.Load(shapeNode);
 
-            XmlElement node3 = (XmlElement)node.ChildNodes[1];
-            m_Direction.Load(node3);
+            XmlElement directionNode = (XmlElement)node.ChildNodes[1];
+            m_Direction.Load(directionNode);
 
             return true;
         }

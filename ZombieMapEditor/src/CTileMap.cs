@@ -240,10 +240,10 @@ namespace ZombieMapEditor
         {
             // Relies on the child order Save writes: dimensions first, tiles second, and one tile
             // element per index.
-            XmlElement node2 = (XmlElement)node.ChildNodes[0];
-            m_iMapWidth = int.Parse(node2.GetAttribute("width"));
-            m_iMapHeight = int.Parse(node2.GetAttribute("height"));
-            m_iTileSize = int.Parse(node2.GetAttribute("tileSize"));
+            XmlElement dimNode = (XmlElement)node.ChildNodes[0];
+            m_iMapWidth = int.Parse(dimNode.GetAttribute("width"));
+            m_iMapHeight = int.Parse(dimNode.GetAttribute("height"));
+            m_iTileSize = int.Parse(dimNode.GetAttribute("tileSize"));
 
             int iSize = m_iMapWidth * m_iMapHeight;
 

@@ -20,7 +20,7 @@ namespace ZombieMapEditor
         public NavGraphEditor(ZombieMapEditor form)
         {
             m_Form = form;
-            m_iMode = NAVGRAPH_MODE.NOTHING;
+            m_Mode = NAVGRAPH_MODE.NOTHING;
             m_iSelectedNode = BAD_NODE_ID;
             m_iConnectToNode = BAD_NODE_ID;
             m_iSelectedEdge = BAD_NODE_ID;
@@ -83,7 +83,7 @@ namespace ZombieMapEditor
             if (m_Graph == null)
                 return false;
 
-            switch (m_iMode)
+            switch (m_Mode)
             {
                 case NAVGRAPH_MODE.ADD:
                     {
@@ -148,7 +148,7 @@ namespace ZombieMapEditor
             if (m_Graph == null)
                 return false;
 
-            if (m_iMode == NAVGRAPH_MODE.SELECTION)
+            if (m_Mode == NAVGRAPH_MODE.SELECTION)
             {
                 int iNodeClick = MousePickNodes(mouse);
                 if (iNodeClick != m_iSelectedNode)
@@ -167,7 +167,7 @@ namespace ZombieMapEditor
 
             if (e.Button == MouseButtons.Left)
             {
-                if (m_iMode == NAVGRAPH_MODE.SELECTION)
+                if (m_Mode == NAVGRAPH_MODE.SELECTION)
                 {
                     if (m_iSelectedNode != BAD_NODE_ID)
                     {
@@ -234,7 +234,7 @@ namespace ZombieMapEditor
         /// </summary>
         public bool OnKeyUp(KeyEventArgs e)
         {
-            m_iMode = NAVGRAPH_MODE.NOTHING;
+            m_Mode = NAVGRAPH_MODE.NOTHING;
 
             return true;
         }
@@ -350,8 +350,8 @@ namespace ZombieMapEditor
         }
         public NAVGRAPH_MODE Mode
         {
-            get { return m_iMode; }
-            set { m_iMode = value; }
+            get { return m_Mode; }
+            set { m_Mode = value; }
         }
 
         /// <summary>
@@ -375,6 +375,6 @@ namespace ZombieMapEditor
         private CNavGraph m_Graph;
         private int m_iSelectedNode, m_iConnectToNode;
         private int m_iSelectedEdge;
-        private NAVGRAPH_MODE m_iMode;
+        private NAVGRAPH_MODE m_Mode;
     }
 }

@@ -226,9 +226,9 @@ namespace ZombieMapEditor
             Pen select_pen = new Pen(Color.Red, 2.0f);
             Pen cur_pen = null;
 
-            float sz = 10.0f;
+            float fontSize = 10.0f;
 
-            Font font = new Font(FontFamily.GenericSansSerif, sz, GraphicsUnit.Pixel);
+            Font font = new Font(FontFamily.GenericSansSerif, fontSize, GraphicsUnit.Pixel);
             PointF pos = new PointF();
             string draw_string = "";
 
@@ -254,7 +254,7 @@ namespace ZombieMapEditor
 
                 // The label is raised by half the font height so it sits on the object's vertical
                 // centre, starting at the circle's left edge.
-                pos.Y = obj.Y - (sz * 0.5f);
+                pos.Y = obj.Y - (fontSize * 0.5f);
 
                 // An unlisted type keeps the previous object's label, because draw_string is not
                 // reset inside the loop.

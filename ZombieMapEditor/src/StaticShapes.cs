@@ -370,7 +370,7 @@ namespace ZombieMapEditor
             PointF start = new PointF();
             PointF end = new PointF();
             Pen selectPen = new Pen( selectShape, 1.0f );
-            Pen redPen = new Pen( redShape, 1.0f );
+            Pen shapePen = new Pen( redShape, 1.0f );
 
             // draw the selection box
             if( m_bDragSelect )
@@ -408,23 +408,23 @@ namespace ZombieMapEditor
                         case CStaticShape.Type.GEOMETRY:
                             // Unselected shapes reuse one pen, so its colour is set again for each
                             // shape before the direction line is drawn.
-                            redPen.Color = redShape;
+                            shapePen.Color = redShape;
                             item.Shape.Render( e.Graphics, redShape );
                             break;
                         case CStaticShape.Type.TRIGGER:
-                            redPen.Color = triggerShape;
+                            shapePen.Color = triggerShape;
                             item.Shape.Render( e.Graphics, triggerShape );
                             break;
                         case CStaticShape.Type.FORCE_EMITTER:
-                            redPen.Color = forceShape;
+                            shapePen.Color = forceShape;
                             item.Shape.Render( e.Graphics, forceShape );
                             break;
                     }
-                    e.Graphics.DrawLine( redPen, start, end );
+                    e.Graphics.DrawLine( shapePen, start, end );
                 }
             }
             selectPen.Dispose();
-            redPen.Dispose();
+            shapePen.Dispose();
         }
     }
 
