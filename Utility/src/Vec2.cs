@@ -76,8 +76,7 @@ namespace Utility
 		public float Length()
 		{
 			// For example, (3,4) has length 5.
-			float fRet = (float)Math.Sqrt(m_fX * m_fX + m_fY * m_fY);
-			return fRet;
+			return (float)Math.Sqrt(m_fX * m_fX + m_fY * m_fY);
 		}
 
 		/// <summary>

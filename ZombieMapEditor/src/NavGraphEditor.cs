@@ -24,8 +24,8 @@ namespace ZombieMapEditor
             m_iSelectedNode = BAD_NODE_ID;
             m_iConnectToNode = BAD_NODE_ID;
             m_iSelectedEdge = BAD_NODE_ID;
-            m_EdgePen = new System.Drawing.Pen(new System.Drawing.SolidBrush(System.Drawing.Color.Blue));
-            m_SelectedEdgePen = new System.Drawing.Pen(new System.Drawing.SolidBrush(System.Drawing.Color.Red));
+            m_EdgePen = new System.Drawing.Pen(System.Drawing.Color.Blue);
+            m_SelectedEdgePen = new System.Drawing.Pen(System.Drawing.Color.Red);
             try
             {
                 // Opaque magenta pixels in the icons are turned transparent.
